@@ -20,7 +20,7 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
     private M_ShopCompete shop = new M_ShopCompete();
     protected B_Product bll = new B_Product();
     private B_User bu = new B_User();
-    protected B_CartPros Cll = new B_CartPros();
+    protected B_CartPro Cll = new B_CartPro();
     protected B_Cart ACl = new B_Cart();
     protected void Page_Load(object sender, EventArgs e)
     {

@@ -20,7 +20,7 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
     private B_User buser = new B_User();
     protected B_Product bll = new B_Product();
     private B_ShopCompete bshop = new B_ShopCompete();
-    protected B_CartPros Cll = new B_CartPros();
+    protected B_CartPro Cll = new B_CartPro();
     protected B_Cart cll = new B_Cart();
 
     /// <summary>
@@ -66,8 +66,8 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
                    HttpContext.Current.Response.Cookies["Shopby"]["OrderNo"] = CartNo;
                    
                    // The script reloads this page without menu and cid, so a refresh does not run
-                   // the confirm step again, and it opens the order list in a new window.
-                   Response.Write("<script language=javascript>location.href='ShowAuction.aspx?ID=" + PID + "';window.open(\"../../UserOrderlist.aspx\",\"_blank\");</script>");//打开订单
+                   // the confirm step again, and it opens the order page in a new window.
+                   Response.Write("<script language=javascript>location.href='ShowAuction.aspx?ID=" + PID + "';window.open(\"UserOrderinfo.aspx\",\"_blank\");</script>");//打开订单
                }
             }
            
