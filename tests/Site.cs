@@ -47,8 +47,8 @@ namespace EvreTix.Tests
             }
             foreach (Match select in Regex.Matches(html, "<select name=\"([^\"]+)\".*?</select>", RegexOptions.Singleline))
             {
-                Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"|<option value=\"([^\"]*)\"");
-                form[select.Groups[1].Value] = option.Groups[1].Success ? option.Groups[1].Value : option.Groups[2].Value;
+                Match option = Regex.Match(select.Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+                form[select.Groups[1].Value] = (option.Success ? option : Regex.Match(select.Value, "<option value=\"([^\"]*)\"")).Groups[1].Value;
             }
             foreach ((string name, string value) in values)
             {
@@ -63,10 +63,14 @@ namespace EvreTix.Tests
             return match.Success ? match.Groups[1].Value : null;
         }
 
+        /// <summary>
+        /// The response's headers, then its body.
+        /// </summary>
         private static string Send(HttpRequestMessage request, string cookie)
         {
             request.Headers.TryAddWithoutValidation("Cookie", cookie);
-            return Client.Send(request).Content.ReadAsStringAsync().Result;
+            HttpResponseMessage response = Client.Send(request);
+            return response.Headers + response.Content.ReadAsStringAsync().Result;
         }
 
         /// <summary>
