@@ -35,12 +35,19 @@ namespace EvreTix.Tests
         /// </summary>
         public static string Post(string page, string cookie, params (string Name, string Value)[] values)
         {
-            string html = Get(page, cookie);
+            return PostBack(page, cookie, Get(page, cookie), values);
+        }
+
+        /// <summary>
+        /// Posts the form of the page's html back, as Post does.
+        /// </summary>
+        public static string PostBack(string page, string cookie, string html, params (string Name, string Value)[] values)
+        {
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match input in Regex.Matches(html, "<input [^>]*>"))
             {
                 string type = Attribute(input.Value, "type"), name = Attribute(input.Value, "name");
-                if (name != null && type != "submit" && (type != "checkbox" || input.Value.Contains("checked")))
+                if (name != null && type != "submit" && (type != "checkbox" && type != "radio" || input.Value.Contains("checked")))
                 {
                     form[name] = System.Net.WebUtility.HtmlDecode(Attribute(input.Value, "value") ?? "");
                 }
