@@ -25,6 +25,7 @@ http {
     server {
         listen 127.0.0.1:$PORT;
         root $SITE;
+        location ~ ^/(App_Data|bin)/ { return 403; }
         location / {
             include /etc/nginx/fastcgi_params;
             fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
