@@ -16,10 +16,10 @@ INSERT INTO Delivier VALUES (1, '快递', 10), (2, 'EMS', 25);
 INSERT INTO OrderBaseField VALUES (1, 'Remark', '备注', 0);
 -- Product 1: an ended auction that alice won; 2: a running auction; 3 and 4: the cart C1003.
 INSERT INTO Product VALUES
-  (1, '数码相机', 1, '台', 5, 0, 0, 'UploadFiles/camera.jpg', 3, '<GuessXML><GuessPattern>1</GuessPattern><StartBiddingDate>2026-01-01 10:00:00</StartBiddingDate><EndBiddingDate>2026-01-10 10:00:00</EndBiddingDate></GuessXML>'),
-  (2, '平板电脑', 1, '台', 5, 0, 0, '', 3, '<GuessXML><GuessPattern>2</GuessPattern><StartBiddingDate>2026-01-01 10:00:00</StartBiddingDate><EndBiddingDate>2099-01-01 10:00:00</EndBiddingDate></GuessXML>'),
-  (3, '蓝牙耳机', 1, '副', 10, 0, 1, '', 0, ''),
-  (4, '会员服务', 2, '年', 0, 1, 0, '', 0, '');
+  (1, '数码相机', 1, '台', 5, 0, 0, 'UploadFiles/camera.jpg', 3, '<GuessXML><GuessPattern>1</GuessPattern><StartBiddingDate>2026-01-01 10:00:00</StartBiddingDate><EndBiddingDate>2026-01-10 10:00:00</EndBiddingDate></GuessXML>', 210),
+  (2, '平板电脑', 1, '台', 5, 0, 0, '', 3, '<GuessXML><GuessPattern>2</GuessPattern><StartBiddingDate>2026-01-01 10:00:00</StartBiddingDate><EndBiddingDate>2099-01-01 10:00:00</EndBiddingDate></GuessXML>', 520),
+  (3, '蓝牙耳机', 1, '副', 10, 0, 1, '', 0, '', 200),
+  (4, '会员服务', 2, '年', 0, 1, 0, '', 0, '', 200);
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 12)
 INSERT INTO ShopCompete (ProID, UserID, Price, BidTime) SELECT 1, 1, 100 + 10 * i, datetime('2026-01-02 10:00:00', '+' || i || ' hours') FROM n;
 INSERT INTO ShopCompete (ProID, UserID, Price, BidTime) VALUES (2, 1, 500, '2026-02-01 09:00:00'), (2, 2, 520, '2026-02-01 09:30:00');

@@ -44,20 +44,24 @@ namespace EvreTix.Tests
             Assert.Equal("请放门卫", Site.Sql("SELECT FieldValue FROM OrderFieldValue WHERE OrderNo='" + orderNo + "'"));
             Assert.Equal("王丽公司|深南大道9号|北京 北京市", Site.Sql("SELECT ReceivName, Street, Provinces FROM UserRecei WHERE ID=3"));
 
-            html = Site.Post("UserOrderinfo.aspx?page=1", Cart + "T22", ("Button1", "提交订单"));
+            html = Site.Post("UserOrderinfo.aspx?page=1", Cart + "T22", ("Button1", "提交订单"), ("prodectid", "4"), ("projectjiage", "1"));
             Assert.Matches("location.href='EngliMoney.htm\\?OrderCode=DD\\d+&money=90.00&rate=0.11'", html);
+            Assert.Equal("200.0|200.0", Site.Sql("SELECT Shijia, AllMoney FROM CartPro WHERE CartID=22 AND Danwei='年'"));
         }
 
         [Fact]
-        public void AProductOutOfStockStopsTheOrder()
+        public void AProductOutOfStockStopsTheOrderAndTheLastUnitsCanBeOrdered()
         {
             Site.Sql("INSERT INTO Product (ID, Proname, Stock, JisuanFs) VALUES (23, '限量手表', 1, 1);"
-                + "INSERT INTO Cart VALUES (23, 'T23', 1, 'alice', '2026-05-01', '', 900, 1);"
-                + "INSERT INTO CartPro (CartID, ProID, Proname, Pronum, AllMoney, Username) VALUES (23, 23, '限量手表', 1, 900, 'alice')");
+                + "INSERT INTO Cart VALUES (23, 'T23', 1, 'alice', '2026-05-01', '', 900, 2), (24, 'T24', 1, 'alice', '2026-05-01', '', 900, 1);"
+                + "INSERT INTO CartPro (CartID, ProID, Proname, Pronum, AllMoney, Username) VALUES (23, 23, '限量手表', 2, 1800, 'alice'), (24, 23, '限量手表', 1, 900, 'alice')");
 
             string html = Site.Post("UserOrderinfo.aspx", Cart + "T23", ("Button1", "提交订单"));
             Assert.Contains("对不起！商品限量手表、库存不足，请修改购物车后再提交！", html);
             Assert.Equal("1|1", Site.Sql("SELECT Stock, (SELECT COUNT(*) FROM Cart WHERE id=23) FROM Product WHERE ID=23"));
+
+            Assert.Contains("订单提交成功！", Site.Post("UserOrderinfo.aspx", Cart + "T24", ("Button1", "提交订单")));
+            Assert.Equal("0", Site.Sql("SELECT Stock FROM Product WHERE ID=23"));
         }
 
         [Fact]
@@ -65,6 +69,7 @@ namespace EvreTix.Tests
         {
             string html = Site.Post("UserOrderinfo.aspx", Cart + "NONE", ("Button1", "提交订单"));
             Assert.EndsWith("对不起！此购物车无记录！", html);
+            Assert.EndsWith("对不起！此购物车无记录！", Site.Post("UserOrderinfo.aspx", Site.Alice, ("Button1", "提交订单")));
         }
     }
 }

@@ -16,6 +16,7 @@ namespace EvreTix.Tests
     public static class Site
     {
         public const string Alice = "UserState=LoginName=alice&UserPwd=alice123";
+        public const string Bob = "UserState=LoginName=bob&UserPwd=bob123";
         public const string Admin = "ManageState=LoginName=admin&UserPwd=admin123";
 
         private static readonly HttpClient Client = new HttpClient(new HttpClientHandler { UseCookies = false })

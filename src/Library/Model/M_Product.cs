@@ -7,6 +7,7 @@ namespace EvreTix.Model
         public int ID { get; set; }
         public string Proname { get; set; }
         public string ProUnit { get; set; }
+        public double Shijia { get; set; }
         public int Stock { get; set; }
         public int Allowed { get; set; }
         public int JisuanFs { get; set; }

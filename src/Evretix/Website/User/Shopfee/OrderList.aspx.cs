@@ -413,7 +413,7 @@ namespace Evretix.Website.User.Shopfee
             string souchtable2 = Request.Form["souchtable"];
             if (souchkey2 != "")
             {
-                Response.Redirect("OrderList.aspx?menu=souch&souchtable=" + souchtable2 + "&souchkey=" + souchkey2);
+                Response.Redirect("OrderList.aspx?menu=souch&souchtable=" + souchtable2 + "&souchkey=" + HttpUtility.UrlEncode(HttpUtility.HtmlDecode(souchkey2)));
             }
         }
         //删除

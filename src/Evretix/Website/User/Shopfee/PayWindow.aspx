@@ -12,8 +12,8 @@
         <tr><td>订单金额</td><td><asp:Label ID="Label4" runat="server" /></td></tr>
         <tr><td>手续费</td><td><asp:Label ID="Label5" runat="server" /></td></tr>
         <tr><td>运费</td><td><asp:Label ID="Label7" runat="server" /> <asp:Label ID="Label9" runat="server" /></td></tr>
-        <tr><td>余额</td><td><asp:TextBox ID="TextBox1" runat="server" /> <asp:Label ID="Label8" runat="server" /></td></tr>
-        <tr><td>支付金额</td><td><asp:TextBox ID="TextBox2" runat="server" /></td></tr>
+        <tr><td>余额</td><td><asp:TextBox ID="TextBox1" runat="server" ReadOnly="true" /> <asp:Label ID="Label8" runat="server" /></td></tr>
+        <tr><td>支付金额</td><td><asp:TextBox ID="TextBox2" runat="server" ReadOnly="true" /></td></tr>
         <tr><td>应付</td><td><asp:Label ID="Label3" runat="server" /></td></tr>
         <tr><td>付款状态</td><td><asp:Label ID="Label6" runat="server" /></td></tr>
         <tr><td>支付方式</td><td>

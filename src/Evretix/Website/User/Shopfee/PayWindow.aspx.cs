@@ -17,13 +17,14 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
 
     protected B_OrderList oll = new B_OrderList();
     protected B_MoneyManage mll = new B_MoneyManage();
+    protected B_User buser = new B_User();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
             String sid = Request.QueryString["sid"];
             DataTable dt = null;
-            if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo))
+            if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
             {
                 dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo.ToString());
             }
@@ -60,13 +61,16 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
 
         String sid = Request.QueryString["sid"];
         DataTable dt = null;
-        if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo))
+        if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
         {
             dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo.ToString());
         }
         if (dt != null && dt.Rows.Count > 1)
         {
-            //效验金额
+            //效验金额: the amounts are the order's own, not the ones posted back
+            EvreTix.Model.M_OrderList model = oll.GetOrderListByid(DataConverter.CLng(string.Concat(dt.Rows[0]["id"])));
+            TextBox1.Text = model.Balance_price.ToString();
+            TextBox2.Text = model.Ordersamount.ToString();
             decimal balance, amount;
             decimal.TryParse(TextBox1.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out balance);
             decimal.TryParse(TextBox2.Text, NumberStyles.Number, CultureInfo.CurrentCulture, out amount);
@@ -106,7 +110,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
         }
         if (RadioButtonList1.SelectedValue == "3")//paypal
             url = "PaypalDefray.aspx?d=" + sid + "&n=" + BaseClass.ToBase64String(Label1.Text);
-        Response.Write("<script>window.open('" + url + "')</script>");
+        Response.Write("<script>window.open('" + HttpUtility.JavaScriptStringEncode(url) + "')</script>");
         Button3.Enabled = false;
 
     }

@@ -65,7 +65,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             {
                 GetPage();
 
-                string Mcode = HttpContext.Current.Request.Cookies["Shopby"]["OrderNo"];
+                string Mcode = HttpContext.Current.Request.Cookies["Shopby"]?["OrderNo"];
                 double AllTotal = 0;
                 double AllCostTotal = 0;//增值成本
                 XmlDocument xmlDoc = new XmlDocument();
@@ -188,7 +188,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
     protected void Button1_Click(object sender, EventArgs e)
     {
         string orderadd1, OrderYu;
-        string OrderNo = System.Web.HttpContext.Current.Request.Cookies["Shopby"]["OrderNo"];
+        string OrderNo = System.Web.HttpContext.Current.Request.Cookies["Shopby"]?["OrderNo"];
 
         DataTable CarDatabl = ACl.FondCartno(OrderNo);
         if (CarDatabl.Rows.Count < 1)
@@ -218,10 +218,10 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             mCp.CartID = DataConverter.CLng(ACl.FondCartno(Cartnoid).Rows[0]["ID"]);
             mCp.ProID = protid;
             mCp.Pronum = 1;
-            mCp.Shijia = DataConverter.CDouble(Request.Form["projectjiage"]);
+            mCp.Shijia = mproduct.Shijia;
             mCp.Danwei = mproduct.ProUnit;
             mCp.Proname = mproduct.Proname;
-            mCp.AllMoney = DataConverter.CDouble(Request.Form["projectjiage"]);
+            mCp.AllMoney = mproduct.Shijia;
             mCp.Username = UserName;
             mCp.Bindpro = "";
 
@@ -258,7 +258,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 if (_modelPro.JisuanFs == 1 && allowed == 0)
                 {
                     int mStockTmp = _modelPro.Stock - mProNum;
-                    if (mStockTmp <= 0)
+                    if (mStockTmp < 0)
                     {
                         ssni = ssni + 1;
                         ssns = ssns + tbps.Rows[i]["Proname"] + "、";
@@ -279,12 +279,12 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 int Pronum = DataConverter.CLng(CarDatabl.Rows[0]["Pronum"].ToString());
 
                 string myear = Convert.ToString(System.DateTime.Now.Year);
-                string mmonth = Convert.ToString(System.DateTime.Now.Month);
-                string mday = Convert.ToString(System.DateTime.Now.Day);
-                string mhour = Convert.ToString(System.DateTime.Now.Hour);
-                string mminute = Convert.ToString(System.DateTime.Now.Minute);
-                string msecond = Convert.ToString(System.DateTime.Now.Second);
-                string mmillisecond = Convert.ToString(System.DateTime.Now.Millisecond);
+                string mmonth = System.DateTime.Now.Month.ToString("00");
+                string mday = System.DateTime.Now.Day.ToString("00");
+                string mhour = System.DateTime.Now.Hour.ToString("00");
+                string mminute = System.DateTime.Now.Minute.ToString("00");
+                string msecond = System.DateTime.Now.Second.ToString("00");
+                string mmillisecond = System.DateTime.Now.Millisecond.ToString("000");
 
                 string no = "DD" + myear + mmonth + mday + mhour + mminute + msecond + mmillisecond;
                 EvreTix.Model.M_OrderList OrderModel = new EvreTix.Model.M_OrderList();
