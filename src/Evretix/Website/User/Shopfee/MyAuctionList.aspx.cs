@@ -66,7 +66,6 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
         Promotions.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int totalpage = pds.PageCount;
-        int currPage = (int)pds.CurrentPageIndex;
         int num1 = currentpage - 1;
         int num2 = currentpage + 1;
         int num3 = totalpage;
@@ -110,10 +109,8 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
     protected string GetName(object s)
     {
 
-        EvreTix.Model.M_Product MP = new EvreTix.Model.M_Product();
-        EvreTix.BLL.B_Product bll = new EvreTix.BLL.B_Product();
         int ProID = EvreTix.Common.DataConverter.CLng(s);
-        MP = bll.GetproductByid(ProID);
+        EvreTix.Model.M_Product MP = bll.GetproductByid(ProID);
 
         return MP.Proname;
     }
@@ -123,7 +120,6 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
     /// </summary>
     protected string GetType(object s)
     {
-        EvreTix.BLL.B_Product bll = new EvreTix.BLL.B_Product();
         int ProID = EvreTix.Common.DataConverter.CLng(s);
         EvreTix.Model.M_Product MP = bll.GetproductByid(ProID);
 

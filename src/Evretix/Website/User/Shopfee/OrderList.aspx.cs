@@ -123,7 +123,7 @@ namespace Evretix.Website.User.Shopfee
             PagedDataSource ps = new PagedDataSource();
             ps.DataSource = OrderListTable.DefaultView;
             ps.AllowPaging = true;
-            ps.PageSize = Convert.ToInt32(10);
+            ps.PageSize = 10;
             ps.CurrentPageIndex = CurrentPage - 1;
             Orderlisttable.DataSource = ps;
             Orderlisttable.DataBind();
@@ -152,10 +152,8 @@ namespace Evretix.Website.User.Shopfee
             }
             //订单统计
             double thisalls = 0;
-            int haom = 0;
             string tempstr = "";
-            haom = OrderListTable.Rows.Count;
-            for (int i = 0; i < haom; i++)
+            for (int i = 0; i < OrderListTable.Rows.Count; i++)
             {
                 thisalls = thisalls + (Convert.ToDouble(getshijiage(OrderListTable.Rows[i]["id"].ToString())));
             }
@@ -164,7 +162,7 @@ namespace Evretix.Website.User.Shopfee
             {
                 tempstr = thisalls + ".00";
             }
-            thisall.Text = tempstr.ToString();
+            thisall.Text = tempstr;
 
 
             DataTable TempTable;
@@ -181,7 +179,7 @@ namespace Evretix.Website.User.Shopfee
                 {
                     tempstr = tempstr + ".00";
                 }
-                allall.Text = tempstr.ToString();
+                allall.Text = tempstr;
             }
             catch (Exception)
             { }
@@ -391,12 +389,9 @@ namespace Evretix.Website.User.Shopfee
         }
         public string Getclickbotton(string id)
         {
-            int geetid = DataConverter.CLng(id);
-            EvreTix.Model.M_OrderList lm = bll.GetOrderListByid(geetid, 0);
+            EvreTix.Model.M_OrderList lm = bll.GetOrderListByid(DataConverter.CLng(id), 0);
             string botstr = "";
-            int sestus = lm.Paymentstatus;
-            int sesteus = lm.Settle;
-            if ((sestus == 1) || (sesteus == 1))
+            if ((lm.Paymentstatus == 1) || (lm.Settle == 1))
             {
                 botstr = "<input name=\"Item\"  disabled=\"disabled\" type=\"checkbox\"/>";
             }

@@ -26,7 +26,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
             DataTable dt = null;
             if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
             {
-                dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo.ToString());
+                dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
             }
             if (dt != null && dt.Rows.Count > 1)
             {
@@ -63,7 +63,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
         DataTable dt = null;
         if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
         {
-            dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo.ToString());
+            dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
         }
         if (dt != null && dt.Rows.Count > 1)
         {

@@ -40,11 +40,10 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
     }
     protected void Page_Load(object sender, EventArgs e)
     {
-        string username = buser.GetLogin().UserName;//当前登陆人
         if (Request.QueryString["ID"] != null)//判断是否传入商品ID
         {
 
-            LblSiteName.Text = SiteConfig.SiteInfo.SiteName; ;
+            LblSiteName.Text = SiteConfig.SiteInfo.SiteName;
             LblUserName.Text = buser.GetLogin().UserName;
             // CLng turns a missing or non-numeric ID into 0, and the product block below only runs
             // for PID > 0.
@@ -71,7 +70,7 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
                }
             }
            
-            string strmessage = (string)Request.QueryString["message"];
+            string strmessage = Request.QueryString["message"];
 
             if (!string.IsNullOrEmpty(strmessage))
             {
@@ -97,12 +96,10 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
         }
     }
     /// <summary>
-    /// The proid argument is converted but not used; the image always comes from the product in
-    /// PID.
+    /// The proid argument is not used; the image always comes from the product in PID.
     /// </summary>
     public string getproimg(string proid)
     {
-        int ID = DataConverter.CLng(proid);
         EvreTix.Model.M_Product mp = bll.GetproductByid(PID);
         string str = "";
         string images = mp.Thumbnails;
@@ -162,7 +159,6 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
         Promotions.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int totalpage = pds.PageCount;
-        int currPage = (int)pds.CurrentPageIndex;
         int num1 = currentpage - 1;
         int num2 = currentpage + 1;
         int num3 = totalpage;
@@ -253,7 +249,6 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
     /// </summary>
     protected string GetPType(object s)
     {
-        EvreTix.BLL.B_Product bll = new EvreTix.BLL.B_Product();
         int ProID = EvreTix.Common.DataConverter.CLng(s);
         EvreTix.Model.M_Product MP = bll.GetproductByid(ProID);
 

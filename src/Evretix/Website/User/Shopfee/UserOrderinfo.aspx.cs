@@ -52,7 +52,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         Hashtable htPlatform = new Hashtable();
         foreach (DataRow drs in dtPayPlatNews.Rows)
         {
-            htPlatform.Add((string)drs[1].ToString(), (string)drs[0].ToString());
+            htPlatform.Add(drs[1].ToString(), drs[0].ToString());
         }
 
         {
@@ -187,7 +187,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        string orderadd1, OrderYu;
+        string OrderYu;
         string OrderNo = System.Web.HttpContext.Current.Request.Cookies["Shopby"]?["OrderNo"];
 
         DataTable CarDatabl = ACl.FondCartno(OrderNo);
@@ -210,12 +210,10 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         int protid = DataConverter.CLng(Request.Form["prodectid"]);
         if (protid > 0)
         {
-            string Cartnoid = System.Web.HttpContext.Current.Request.Cookies["Shopby"]["OrderNo"].ToString();
-
             EvreTix.Model.M_Product mproduct = bll.GetproductByid(protid);
             EvreTix.Model.M_CartPro mCp = new EvreTix.Model.M_CartPro();
             mCp.Addtime = System.DateTime.Now;
-            mCp.CartID = DataConverter.CLng(ACl.FondCartno(Cartnoid).Rows[0]["ID"]);
+            mCp.CartID = DataConverter.CLng(ACl.FondCartno(OrderNo).Rows[0]["ID"]);
             mCp.ProID = protid;
             mCp.Pronum = 1;
             mCp.Shijia = mproduct.Shijia;
@@ -270,13 +268,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             if (ssni == 0)  //可以下单
             {
                 int cid = DataConverter.CLng(CarDatabl.Rows[0]["id"].ToString());
-                string Checked = CarDatabl.Rows[0]["Username"].ToString();            //属于哪个用户
-                string code = CarDatabl.Rows[0]["Cartid"].ToString();       //订单编号
-                int UserID = DataConverter.CLng(CarDatabl.Rows[0]["Userid"].ToString());
-                DateTime Addtime = DataConverter.CDate(CarDatabl.Rows[0]["Addtime"].ToString());
-                string Getip = CarDatabl.Rows[0]["Getip"].ToString();
                 Double AllMoney = DataConverter.CDouble(CarDatabl.Rows[0]["AllMoney"].ToString());
-                int Pronum = DataConverter.CLng(CarDatabl.Rows[0]["Pronum"].ToString());
 
                 string myear = Convert.ToString(System.DateTime.Now.Year);
                 string mmonth = System.DateTime.Now.Month.ToString("00");
@@ -352,11 +344,11 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 OrderModel.Ordertype = 0;
                 if (hfproclass.Value.Trim() == "3")
                 {
-                    OrderModel.Ordertype = 4; ;//增值订单为4
+                    OrderModel.Ordertype = 4;//增值订单为4
                 }
                 OrderModel.AddTime = System.DateTime.Now;
                 OrderModel.AddUser = UserName;
-                OrderModel.Userid = DataConverter.CLng(MUserId);
+                OrderModel.Userid = MUserId;
                 OrderModel.Integral = DataConverter.CLng(Request.Form["jifen"]);
                 OrderModel.Freight_remark = "";
                 OrderModel.Balance_price = 0;
@@ -384,7 +376,6 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
 
                     if (mso.Rows.Count > 0)
                     {
-                        int maddcar = DataConverter.CLng(mso.Rows[0]["id"]);
                         mcart = DataConverter.CLng(CarDatabl.Rows[0]["id"]);
 
                         tbps = Cll.GetCartProCartID(mcart);
@@ -423,15 +414,14 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                             Prices = rs.Tables[0].Rows[0]["Money_rate"].ToString();
                         }
 
-                        orderadd1 = no;
                         OrderYu = AllMoney.ToString("f2");
                         if (Request.QueryString["page"] != null)
                         {
-                            Response.Write("<script language=javascript>location.href='EngliMoney.htm?OrderCode=" + orderadd1 + "&money=" + OrderYu + "&rate=" + Prices + "';</script>");  //页面的跳转到支付
+                            Response.Write("<script language=javascript>location.href='EngliMoney.htm?OrderCode=" + no + "&money=" + OrderYu + "&rate=" + Prices + "';</script>");  //页面的跳转到支付
                         }
                         else
                         {
-                            Response.Write("<script language=javascript>location.href='ChinaMoney.htm?OrderCode=" + orderadd1 + "&money=" + OrderYu + "';</script>");  //页面的跳转到支付
+                            Response.Write("<script language=javascript>location.href='ChinaMoney.htm?OrderCode=" + no + "&money=" + OrderYu + "';</script>");  //页面的跳转到支付
                         }
                     }
                     else
@@ -494,11 +484,6 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 this.dddizhi.SelectedValue = did.ToString();
 
                 this.Receiver.Text = modelDZ.ReceivName;
-                string[] ad = modelDZ.Provinces.Split(' ');
-                if (ad != null)
-                {
-                    int e = ad.Length;
-                }
                 this.Jiedao.Text = modelDZ.Street;
                 this.Email.Text = modelDZ.Email;
                 if (!string.IsNullOrEmpty(modelDZ.phone) && modelDZ.phone.Trim() != "--" && modelDZ.phone.Trim() != "-")
