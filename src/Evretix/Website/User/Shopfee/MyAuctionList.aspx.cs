@@ -19,17 +19,17 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
     private B_ShopCompete bshop = new B_ShopCompete();
     private M_ShopCompete shop = new M_ShopCompete();
     protected B_Product bll = new B_Product();
-    private B_User bu = new B_User();
-    protected B_CartPro Cll = new B_CartPro();
-    protected B_Cart ACl = new B_Cart();
+    private B_User buser = new B_User();
+    protected B_CartPro bcartPro = new B_CartPro();
+    protected B_Cart bcart = new B_Cart();
     protected void Page_Load(object sender, EventArgs e)
     {
         // Login is checked before GetLogin is used for the user name and user id.
-        bu.CheckIsLogin();
+        buser.CheckIsLogin();
         if (!IsPostBack)
         {
             LblSiteName.Text = SiteConfig.SiteInfo.SiteName;
-            LblUserName.Text = bu.GetLogin().UserName;
+            LblUserName.Text = buser.GetLogin().UserName;
             // Binding happens only on the first load; a page change through the drop-down binds
             // again in txtPage_TextChanged.
             Bind();
@@ -54,7 +54,7 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
             currentpage = 1;
         }
 
-        DataTable dt = bshop.SelectCompeteListByPid(bu.GetLogin().UserID);
+        DataTable dt = bshop.SelectCompeteListByPid(buser.GetLogin().UserID);
 
         PagedDataSource pds = new PagedDataSource();
         pds.DataSource = dt.DefaultView;
@@ -221,8 +221,8 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
                 {
                     if (EndTime < DateTime.Now)
                     {
-                        string username = bu.GetLogin().UserName;
-                        DataTable dt = Cll.GetUserAndPID(username, EvreTix.Common.DataConverter.CLng(s));
+                        string username = buser.GetLogin().UserName;
+                        DataTable dt = bcartPro.GetUserAndPID(username, EvreTix.Common.DataConverter.CLng(s));
                         if (dt != null && dt.Rows.Count > 0)
                         {
                             str = "中标";

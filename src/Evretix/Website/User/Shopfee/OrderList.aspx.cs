@@ -17,16 +17,16 @@ namespace Evretix.Website.User.Shopfee
         B_OrderList bll = new B_OrderList();
         B_Node bNode = new B_Node();
         B_Model bmode = new B_Model();
-        B_Product Pll = new B_Product();
-        B_CartPro Cll= new B_CartPro();
+        B_Product bproduct = new B_Product();
+        B_CartPro bcartPro= new B_CartPro();
         B_Delivier dll = new B_Delivier();
-        B_MoneyManage mm = new B_MoneyManage();
-        B_WorkRole b = new B_WorkRole();
+        B_MoneyManage bmoney = new B_MoneyManage();
+        B_WorkRole bworkRole = new B_WorkRole();
         protected void Page_Load(object sender, EventArgs e)
         {
-            B_Admin bll2 = new B_Admin();
-            bll2.CheckMulitLogin();
-            if (!bll2.ChkPermissions("OrderList"))
+            B_Admin badmin = new B_Admin();
+            badmin.CheckMulitLogin();
+            if (!badmin.ChkPermissions("OrderList"))
             {
                 function.WriteErrMsg("没有权限进行此项操作");
             }
@@ -64,9 +64,9 @@ namespace Evretix.Website.User.Shopfee
             string menu = Request.QueryString["menu"];
             souchtable.Text = souchtable1.ToString();
             quicksouch.Text = nums.ToString();
-            M_AdminInfo AdminModel = bll2.GetAdminLogin();
+            M_AdminInfo AdminModel = badmin.GetAdminLogin();
             LblLocation.Text = "您现在查询的是所有的订单！";
-            if (b.SelByAdminID(AdminModel.AdminId).Rows.Count < 1)
+            if (bworkRole.SelByAdminID(AdminModel.AdminId).Rows.Count < 1)
             {
                 if (!((menu == "souch") && (souchkey1 != "")))
                 {
@@ -91,30 +91,30 @@ namespace Evretix.Website.User.Shopfee
             }
             else
             {
-                LblLocation.Text = b.banRemind;
+                LblLocation.Text = bworkRole.banRemind;
                 if (!((menu == "souch") && (souchkey1 != ""))) //快速搜索
                 {
                     if (nums > 0)
                     {
                         OrderListTable = bll.GetOrderListtype(nums, 0);
-                        OrderListTable = b.RegionDataTable(OrderListTable, AdminModel);
+                        OrderListTable = bworkRole.RegionDataTable(OrderListTable, AdminModel);
                     }
                     else
                     {
                         OrderListTable = bll.GetOrderListByOrderType(0);
-                        OrderListTable = b.RegionDataTable(OrderListTable, AdminModel);
+                        OrderListTable = bworkRole.RegionDataTable(OrderListTable, AdminModel);
                     }
                 }
                 else if ((menu == "souch") && (souchkey1 != ""))
                 {
                     souchkey.Text = souchkey1;
                     OrderListTable = bll.Getsouchinfo(souchtable1, souchkey1, 0);
-                    OrderListTable = b.RegionDataTable(OrderListTable, AdminModel);
+                    OrderListTable = bworkRole.RegionDataTable(OrderListTable, AdminModel);
                 }
                 else
                 {
                     OrderListTable = bll.GetOrderListByOrderType(0);
-                    OrderListTable = b.RegionDataTable(OrderListTable, AdminModel);
+                    OrderListTable = bworkRole.RegionDataTable(OrderListTable, AdminModel);
                 }
             }
             
@@ -242,7 +242,7 @@ namespace Evretix.Website.User.Shopfee
         public string getMoney_sign(string money_code)
         {
 
-            DataTable dtMoney = mm.GetMoney(money_code).Tables[0];
+            DataTable dtMoney = bmoney.GetMoney(money_code).Tables[0];
             if (dtMoney.Rows.Count > 0)
             {
                 return dtMoney.Rows[0]["money_sign"].ToString();
@@ -421,16 +421,16 @@ namespace Evretix.Website.User.Shopfee
                 foreach (DataRow dr in dtOrder.Rows)
                 {
                     int orderID = EvreTix.Common.DataConverter.CLng(dr["id"]);
-                    DataTable dtOrderPro = Cll.GetCartProOrderID(orderID);//找到订单子项
+                    DataTable dtOrderPro = bcartPro.GetCartProOrderID(orderID);//找到订单子项
                     for (int i = 0; i < dtOrderPro.Rows.Count; i++)
                     {
                         int prostock = EvreTix.Common.DataConverter.CLng(dtOrderPro.Rows[i]["Pronum"]);
                         int proid = EvreTix.Common.DataConverter.CLng(dtOrderPro.Rows[i]["ProID"]);
-                        EvreTix.Model.M_Product model = Pll.GetproductByid(proid);
+                        EvreTix.Model.M_Product model = bproduct.GetproductByid(proid);
                         if (model.JisuanFs == 1)
                         {
                             int nums = model.Stock + prostock;
-                            Pll.ProUpStock(proid, nums);
+                            bproduct.ProUpStock(proid, nums);
                         }
                     }
                 }

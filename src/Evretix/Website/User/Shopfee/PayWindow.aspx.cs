@@ -15,8 +15,8 @@ using EvreTix.SQLDAL;
 public partial class User_Shopfee_PayWindow : System.Web.UI.Page
 {
 
-    protected B_OrderList oll = new B_OrderList();
-    protected B_MoneyManage mll = new B_MoneyManage();
+    protected B_OrderList borderList = new B_OrderList();
+    protected B_MoneyManage bmoney = new B_MoneyManage();
     protected B_User buser = new B_User();
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -24,13 +24,13 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
         {
             String sid = Request.QueryString["sid"];
             DataTable dt = null;
-            if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
+            if (borderList.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && borderList.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
             {
-                dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
+                dt = borderList.Getsouchinfo(1, borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
             }
             if (dt != null && dt.Rows.Count > 1)
             {
-                EvreTix.Model.M_OrderList model = oll.GetOrderListByid(DataConverter.CLng(string.Concat(dt.Rows[0]["id"])));
+                EvreTix.Model.M_OrderList model = borderList.GetOrderListByid(DataConverter.CLng(string.Concat(dt.Rows[0]["id"])));
                 Label1.Text = model.OrderNo;
                 TextBox2.Text = model.Ordersamount.ToString();
                 Label5.Text = model.Service_charge + "";
@@ -61,14 +61,14 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
 
         String sid = Request.QueryString["sid"];
         DataTable dt = null;
-        if (oll.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && oll.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
+        if (borderList.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && borderList.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
         {
-            dt = oll.Getsouchinfo(1, oll.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
+            dt = borderList.Getsouchinfo(1, borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
         }
         if (dt != null && dt.Rows.Count > 1)
         {
             //效验金额: the amounts are the order's own, not the ones posted back
-            EvreTix.Model.M_OrderList model = oll.GetOrderListByid(DataConverter.CLng(string.Concat(dt.Rows[0]["id"])));
+            EvreTix.Model.M_OrderList model = borderList.GetOrderListByid(DataConverter.CLng(string.Concat(dt.Rows[0]["id"])));
             TextBox1.Text = model.Balance_price.ToString();
             TextBox2.Text = model.Ordersamount.ToString();
             decimal balance, amount;
@@ -77,7 +77,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
             String updata = "Balance_price=" + balance.ToString(CultureInfo.InvariantCulture) + ",Ordersamount=" + amount.ToString(CultureInfo.InvariantCulture);
             EvreTix.BLL.SafeSC.CheckDataEx(TextBox1.Text, TextBox2.Text);
             int Odid = DataConverter.CLng(dt.Rows[0]["id"]);
-            oll.UpOrderinfo(updata, Odid);
+            borderList.UpOrderinfo(updata, Odid);
         }
         if (RadioButtonList1.SelectedValue == "1")
         {
@@ -91,7 +91,7 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
                 DataSet ds;
                 string Rate;
                 Rate = "";
-                ds = mll.GetMoney("GBP");
+                ds = bmoney.GetMoney("GBP");
                 if (ds.Tables[0].Select().Length < 1)
                 {
                     Response.Write("对不起！请到货币管理添加英磅货币！");

@@ -20,8 +20,8 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
     private B_User buser = new B_User();
     protected B_Product bll = new B_Product();
     private B_ShopCompete bshop = new B_ShopCompete();
-    protected B_CartPro Cll = new B_CartPro();
-    protected B_Cart cll = new B_Cart();
+    protected B_CartPro bcartPro = new B_CartPro();
+    protected B_Cart bcart = new B_Cart();
 
     /// <summary>
     /// Product id kept in ViewState, so a postback that skips the query-string branch still reads
@@ -53,13 +53,13 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
                int cid = EvreTix.Common.DataConverter.CLng(Request.QueryString["cid"]);
                // The cart row is fetched by the cid from the URL, so the owner check has to
                // compare it with the signed-in name before the cart number is put in a cookie.
-               if (cll.GetCartByid(cid).Username != LblUserName.Text)
+               if (bcart.GetCartByid(cid).Username != LblUserName.Text)
                {
                    function.WriteErrMsg("●此购物车不属于您! 您不能提交此订单");
                }
                else
                {
-                   string CartNo = cll.GetCartByid(cid).Cartid;
+                   string CartNo = bcart.GetCartByid(cid).Cartid;
                    // The cart number goes into the "Shopby" cookie as OrderNo; the order page
                    // opened next is then meant to find the order through it.
                    HttpContext.Current.Response.Cookies["Shopby"]["OrderNo"] = CartNo;
@@ -289,7 +289,7 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
                     if (EndTime < DateTime.Now)
                     {
                         string username = buser.GetLogin().UserName;
-                        DataTable dt = Cll.GetUserAndPID(username, EvreTix.Common.DataConverter.CLng(s));
+                        DataTable dt = bcartPro.GetUserAndPID(username, EvreTix.Common.DataConverter.CLng(s));
                         if (dt != null && dt.Rows.Count > 0)
                         {
                             str = "成功 &nbsp; ";

@@ -17,14 +17,13 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
 {
     protected string filename;
     protected DataTable infotable;
-    protected B_MoneyManage mll = new B_MoneyManage();
+    protected B_MoneyManage bmoney = new B_MoneyManage();
     protected B_Product bll = new B_Product();
     protected B_User buser = new B_User();
-    protected B_CartPro Cll = new B_CartPro();
-    protected B_Cart ACl = new B_Cart();
-    protected B_OrderList OCl = new B_OrderList();
-    protected B_PayPlat Pll = new B_PayPlat();
-    protected B_Delivier Dll = new B_Delivier();
+    protected B_CartPro bcartPro = new B_CartPro();
+    protected B_OrderList borderList = new B_OrderList();
+    protected B_PayPlat bpayPlat = new B_PayPlat();
+    protected B_Delivier bdelivier = new B_Delivier();
     protected XmlDocument objXmlDoc = new XmlDocument();
     protected System.Data.DataSet fileset = new System.Data.DataSet();
 
@@ -46,7 +45,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         projiect.Value = Request.Form["project"];
         jifen.Value = Request.Form["jifen"];
         hfproclass.Value = Request.QueryString["ProClass"];
-        DataTable dtPayPlat = Pll.GetPayPlatAll();
+        DataTable dtPayPlat = bpayPlat.GetPayPlatAll();
         DataView dvPayPlat = dtPayPlat.DefaultView;
         DataTable dtPayPlatNews = dvPayPlat.ToTable(false, "PayPlatName", "PayPlatID");
         Hashtable htPlatform = new Hashtable();
@@ -56,7 +55,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         }
 
         {
-            DataTable dtDelivery = Dll.GetDelivierAll();
+            DataTable dtDelivery = bdelivier.GetDelivierAll();
             ModelHtml.Text = borderBaseField.GetHtmlOrder(0).Replace("<tr class=\"tdbg\">\r\n<td align=\"right\" class=\"tdbgleft\">", "<ul><li style='width:150px;text-align:right;'><b>").Replace("<td>", "<li style='width:75%'>").Replace("</td>\r\n</tr>\r\n", "</li></ul>").Replace("</td>", "：</b></li>");
             DataView dvDelivery = dtDelivery.DefaultView;
             DataTable dtDeliverynews = dvDelivery.ToTable(false, "deliname", "id");
@@ -164,7 +163,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
     }
     private void GetYunFei(int id)//获取运费
     {
-        EvreTix.Model.M_Delivier delivier = Dll.GetDelivierByid(id);
+        EvreTix.Model.M_Delivier delivier = bdelivier.GetDelivierByid(id);
         if (delivier != null)
         {
             if (delivier != null && delivier.id > 0)
@@ -190,7 +189,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         string OrderYu;
         string OrderNo = System.Web.HttpContext.Current.Request.Cookies["Shopby"]?["OrderNo"];
 
-        DataTable CarDatabl = ACl.FondCartno(OrderNo);
+        DataTable CarDatabl = bcart.FondCartno(OrderNo);
         if (CarDatabl.Rows.Count < 1)
         {
             Response.Write("对不起！此购物车无记录！");
@@ -198,12 +197,12 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         }
         string CardId = CarDatabl.Rows[0]["id"].ToString();
 
-        DataTable No = OCl.GetPaypayIs(CardId);//判断订单号是否存在
+        DataTable No = borderList.GetPaypayIs(CardId);//判断订单号是否存在
         DataRow[] row = No.Select();
         if (row.Length > 0)
         {
             int id = Convert.ToInt32(No.Rows[0]["id"]);
-            OCl.DeleteByID(id);
+            borderList.DeleteByID(id);
         }
         string UserName = buser.GetLogin().UserName;
         #region 订单添加一件商品
@@ -213,7 +212,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             EvreTix.Model.M_Product mproduct = bll.GetproductByid(protid);
             EvreTix.Model.M_CartPro mCp = new EvreTix.Model.M_CartPro();
             mCp.Addtime = System.DateTime.Now;
-            mCp.CartID = DataConverter.CLng(ACl.FondCartno(OrderNo).Rows[0]["ID"]);
+            mCp.CartID = DataConverter.CLng(bcart.FondCartno(OrderNo).Rows[0]["ID"]);
             mCp.ProID = protid;
             mCp.Pronum = 1;
             mCp.Shijia = mproduct.Shijia;
@@ -223,7 +222,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             mCp.Username = UserName;
             mCp.Bindpro = "";
 
-            Cll.Add(mCp);
+            bcartPro.Add(mCp);
         }
         #endregion
 
@@ -246,7 +245,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         {
             int mcart = DataConverter.CLng(CarDatabl.Rows[0]["id"]);
 
-            DataTable tbps = Cll.GetCartProCartID(mcart);
+            DataTable tbps = bcartPro.GetCartProCartID(mcart);
             for (int i = 0; i < tbps.Rows.Count; i++)
             {
                 int mProNum = DataConverter.CLng(tbps.Rows[i]["Pronum"]);
@@ -355,9 +354,9 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 OrderModel.Balance_remark = "";
                 OrderModel.Mobile = 0;
 
-                if (OCl.Add(OrderModel))
+                if (borderList.Add(OrderModel))
                 {
-                    DataTable mso = OCl.GetOrderbyOrderNo(no);
+                    DataTable mso = borderList.GetOrderbyOrderNo(no);
 
 
                     //订单自定义字段绑定值开始(新增绑定)
@@ -378,7 +377,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                     {
                         mcart = DataConverter.CLng(CarDatabl.Rows[0]["id"]);
 
-                        tbps = Cll.GetCartProCartID(mcart);
+                        tbps = bcartPro.GetCartProCartID(mcart);
                         #region 判断库存数量
                         for (int i = 0; i < tbps.Rows.Count; i++)
                         {
@@ -397,13 +396,13 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                         #endregion
 
                         int morderid = DataConverter.CLng(mso.Rows[0]["id"]);
-                        Cll.UpCartProorcode(morderid, cid);           //改变购物车里商品所属订单id
-                        ACl.DeleteByID(cid);                        //删除购物车信息
+                        bcartPro.UpCartProorcode(morderid, cid);           //改变购物车里商品所属订单id
+                        bcart.DeleteByID(cid);                        //删除购物车信息
                         Address();
                         Label1.Text = infotable.Rows[0]["message22"].ToString() + no + "!";
 
                         string Prices = "";
-                        DataSet rs = this.mll.GetMoney("GBP");
+                        DataSet rs = this.bmoney.GetMoney("GBP");
                         if (rs.Tables[0].Select().Length < 1)
                         {
                             Response.Write("对不起！请到货币管理添加英磅货币！");
