@@ -14,7 +14,7 @@
             <ItemTemplate>
                 <tr>
                     <td><%# GetName(Eval("ProID")) %></td>
-                    <td><%# GetType(Eval("ProID")) %></td>
+                    <td><%# GetPType(Eval("ProID")) %></td>
                     <td><%# GetTime(Eval("ProID")) %></td>
                     <td><%# GetState(Eval("ProID")) %></td>
                     <td><%# GetCart(Eval("ProID")) %></td>

@@ -66,13 +66,13 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
         Promotions.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int totalpage = pds.PageCount;
-        int num1 = currentpage - 1;
-        int num2 = currentpage + 1;
-        int num3 = totalpage;
+        int prevpage = currentpage - 1;
+        int nextpage = currentpage + 1;
+        int endpage = totalpage;
         // On the last page the next link points to that same page and is disabled.
         if (totalpage <= currentpage)
         {
-            num2 = totalpage;
+            nextpage = totalpage;
             Downpage.Enabled = false;
         }
         else
@@ -80,9 +80,9 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
             Downpage.Enabled = true;
         }
         // Page 0 in the previous link is shown as page 1 by Bind, and that link is disabled.
-        if (num1 <= 0)
+        if (prevpage <= 0)
         {
-            num1 = 0;
+            prevpage = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -90,9 +90,9 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
             Nextpage.Enabled = true;
         }
         Toppage.Text = "<a href=?Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?Currentpage=" + num1.ToString() + ">上一页</a>";
-        Downpage.Text = "<a href=?Currentpage=" + num2.ToString() + ">下一页</a>";
-        Endpage.Text = "<a href=?Currentpage=" + num3.ToString() + ">尾页</a>";
+        Nextpage.Text = "<a href=?Currentpage=" + prevpage.ToString() + ">上一页</a>";
+        Downpage.Text = "<a href=?Currentpage=" + nextpage.ToString() + ">下一页</a>";
+        Endpage.Text = "<a href=?Currentpage=" + endpage.ToString() + ">尾页</a>";
         Nowpage.Text = currentpage.ToString();
         PageSize.Text = totalpage.ToString();
         // Items are added only on the first load, so the drop-down does not get the same page
@@ -118,7 +118,7 @@ public partial class User_Shopfee_MyAuctionList : System.Web.UI.Page
     /// The mode comes from plain text matching on GuessXML; a pattern other than 1 or 2 shows as
     /// empty.
     /// </summary>
-    protected string GetType(object s)
+    protected string GetPType(object s)
     {
         int ProID = EvreTix.Common.DataConverter.CLng(s);
         EvreTix.Model.M_Product MP = bll.GetproductByid(ProID);

@@ -129,7 +129,7 @@ namespace Evretix.Website.User.Shopfee
             Orderlisttable.DataBind();
             Allnum.Text = OrderListTable.DefaultView.Count.ToString();
             int count = ps.PageCount;
-            int upidp = CurrentPage - 1;
+            int prevpage = CurrentPage - 1;
             int nextpage = CurrentPage + 1;
             int endpage = count;
             if (count <= CurrentPage)
@@ -141,9 +141,9 @@ namespace Evretix.Website.User.Shopfee
             {
                 Downpage.Enabled = true;
             }
-            if (upidp <= 0)
+            if (prevpage <= 0)
             {
-                upidp = 0;
+                prevpage = 0;
                 Nextpage.Enabled = false;
             }
             else
@@ -186,7 +186,7 @@ namespace Evretix.Website.User.Shopfee
             string linkKey = HttpUtility.UrlEncode(HttpUtility.HtmlDecode(souchkey1));
             string linkMenu = HttpUtility.UrlEncode(menu);
             Toppage.Text = "<a href=?quicksouch=" + nums + "&souchtable=" + souchtable1 + "&souchkey=" + linkKey + "&menu=" + linkMenu + "&Currentpage=0>首页</a>";
-            Nextpage.Text = "<a href=?quicksouch=" + nums + "&souchtable=" + souchtable1 + "&souchkey=" + linkKey + "&menu=" + linkMenu + "&Currentpage=" + upidp.ToString() + ">上一页</a>";
+            Nextpage.Text = "<a href=?quicksouch=" + nums + "&souchtable=" + souchtable1 + "&souchkey=" + linkKey + "&menu=" + linkMenu + "&Currentpage=" + prevpage.ToString() + ">上一页</a>";
             Downpage.Text = "<a href=?quicksouch=" + nums + "&souchtable=" + souchtable1 + "&souchkey=" + linkKey + "&menu=" + linkMenu + "&Currentpage=" + nextpage.ToString() + ">下一页</a>";
             Endpage.Text = "<a href=?quicksouch=" + nums + "&souchtable=" + souchtable1 + "&souchkey=" + linkKey + "&menu=" + linkMenu + "&Currentpage=" + endpage.ToString() + ">尾页</a>";
             PageSize.Text = count.ToString();
@@ -414,10 +414,10 @@ namespace Evretix.Website.User.Shopfee
         //删除
         protected void Button1_Click1(object sender, EventArgs e)
         {
-            string test_arr = Request.Form["Item"];
-            if (!string.IsNullOrEmpty(test_arr))
+            string itemIds = Request.Form["Item"];
+            if (!string.IsNullOrEmpty(itemIds))
             {
-                DataTable dtOrder = bll.GetOrderbyOrderlist(test_arr);//查询出产品库存
+                DataTable dtOrder = bll.GetOrderbyOrderlist(itemIds);//查询出产品库存
                 foreach (DataRow dr in dtOrder.Rows)
                 {
                     int orderID = EvreTix.Common.DataConverter.CLng(dr["id"]);
@@ -434,7 +434,7 @@ namespace Evretix.Website.User.Shopfee
                         }
                     }
                 }
-                bll.Delorderlist(test_arr);
+                bll.Delorderlist(itemIds);
                 Response.Write("<script language=javascript>alert('删除成功!');location.href='OrderList.aspx'</script>");
             }
             else

@@ -159,14 +159,14 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
         Promotions.DataBind();
         Allnum.Text = dt.DefaultView.Count.ToString();
         int totalpage = pds.PageCount;
-        int num1 = currentpage - 1;
-        int num2 = currentpage + 1;
-        int num3 = totalpage;
+        int prevpage = currentpage - 1;
+        int nextpage = currentpage + 1;
+        int endpage = totalpage;
         // On the last page the next link points to that same page and is disabled; with 25 rows
         // totalpage is 3.
         if (totalpage <= currentpage)
         {
-            num2 = totalpage;
+            nextpage = totalpage;
             Downpage.Enabled = false;
         }
         else
@@ -175,9 +175,9 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
         }
         // From page 1 the previous link would point to page 0, which Bind treats as page 1, and
         // the link is disabled.
-        if (num1 <= 0)
+        if (prevpage <= 0)
         {
-            num1 = 0;
+            prevpage = 0;
             Nextpage.Enabled = false;
         }
         else
@@ -186,9 +186,9 @@ public partial class User_Shopfee_ShowAuction : System.Web.UI.Page
         }
         string linkid = HttpUtility.UrlEncode(prid);
         Toppage.Text = "<a href=?id=" + linkid + "&Currentpage=0>首页</a>";
-        Nextpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + num1.ToString() + ">上一页</a>";
-        Downpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + num2.ToString() + ">下一页</a>";
-        Endpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + num3.ToString() + ">尾页</a>";
+        Nextpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + prevpage.ToString() + ">上一页</a>";
+        Downpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + nextpage.ToString() + ">下一页</a>";
+        Endpage.Text = "<a href=?id=" + linkid + "&Currentpage=" + endpage.ToString() + ">尾页</a>";
         Nowpage.Text = currentpage.ToString();
         PageSize.Text = totalpage.ToString();
         // Page numbers are added only on the first load, so a postback does not add the same items

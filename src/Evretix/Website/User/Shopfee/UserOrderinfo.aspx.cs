@@ -71,14 +71,14 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                 xmlDoc.Load(Server.MapPath("/config/FreePost.xml"));
                 XmlNode xmlNodes = xmlDoc.SelectSingleNode("FreePostConfig/config");
                 if(xmlNodes.Attributes["Tj"].Value=="1"){//判断商品类型
-                    DataTable DataTable = bcart.GetCarProList(Mcode);
-                    for (int i = 0; i < DataTable.Rows.Count; i++)
+                    DataTable cartProTable = bcart.GetCarProList(Mcode);
+                    for (int i = 0; i < cartProTable.Rows.Count; i++)
                     {
-                        if (DataTable.Rows[i]["ProClass"].ToString()=="1"||DataTable.Rows[i]["ProClass"].ToString() == "2")
+                        if (cartProTable.Rows[i]["ProClass"].ToString()=="1"||cartProTable.Rows[i]["ProClass"].ToString() == "2")
                         {
-                            AllCostTotal += DataConverter.CDouble(DataTable.Rows[i]["AllMoney"]);
+                            AllCostTotal += DataConverter.CDouble(cartProTable.Rows[i]["AllMoney"]);
                         }
-                        AllTotal += DataConverter.CDouble(DataTable.Rows[i]["AllMoney"]);
+                        AllTotal += DataConverter.CDouble(cartProTable.Rows[i]["AllMoney"]);
                     }
                     XfMoney.Value = AllCostTotal.ToString();
                     AllMoney.Value = AllTotal.ToString();
@@ -96,14 +96,14 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                     }
                 }
                 else{
-                    DataTable DataTable = bcart.GetCarProList(Mcode);
-                    for (int i = 0; i < DataTable.Rows.Count; i++)
+                    DataTable cartProTable = bcart.GetCarProList(Mcode);
+                    for (int i = 0; i < cartProTable.Rows.Count; i++)
                     {
-                        if (DataTable.Rows[i]["ProClass"].ToString()=="1")
+                        if (cartProTable.Rows[i]["ProClass"].ToString()=="1")
                         {
-                            AllCostTotal += DataConverter.CDouble(DataTable.Rows[i]["AllMoney"]);
+                            AllCostTotal += DataConverter.CDouble(cartProTable.Rows[i]["AllMoney"]);
                         }
-                        AllTotal += DataConverter.CDouble(DataTable.Rows[i]["AllMoney"]);
+                        AllTotal += DataConverter.CDouble(cartProTable.Rows[i]["AllMoney"]);
                     }
                     XfMoney.Value = AllCostTotal.ToString();
                     AllMoney.Value = AllTotal.ToString();
@@ -189,19 +189,19 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         string OrderYu;
         string OrderNo = System.Web.HttpContext.Current.Request.Cookies["Shopby"]?["OrderNo"];
 
-        DataTable CarDatabl = bcart.FondCartno(OrderNo);
-        if (CarDatabl.Rows.Count < 1)
+        DataTable cartTable = bcart.FondCartno(OrderNo);
+        if (cartTable.Rows.Count < 1)
         {
             Response.Write("对不起！此购物车无记录！");
             Response.End();
         }
-        string CardId = CarDatabl.Rows[0]["id"].ToString();
+        string CartId = cartTable.Rows[0]["id"].ToString();
 
-        DataTable No = borderList.GetPaypayIs(CardId);//判断订单号是否存在
-        DataRow[] row = No.Select();
+        DataTable cartOrders = borderList.GetPaypayIs(CartId);//判断订单号是否存在
+        DataRow[] row = cartOrders.Select();
         if (row.Length > 0)
         {
-            int id = Convert.ToInt32(No.Rows[0]["id"]);
+            int id = Convert.ToInt32(cartOrders.Rows[0]["id"]);
             borderList.DeleteByID(id);
         }
         string UserName = buser.GetLogin().UserName;
@@ -227,8 +227,8 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         #endregion
 
         //分析库存数量
-        int ssni = 0;
-        string ssns = "";
+        int shortCount = 0;
+        string shortNames = "";
 
         int MUserId = 0;
 
@@ -241,9 +241,9 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
         {
             UserName = "";
         }
-        if (CarDatabl.Rows.Count > 0)
+        if (cartTable.Rows.Count > 0)
         {
-            int mcart = DataConverter.CLng(CarDatabl.Rows[0]["id"]);
+            int mcart = DataConverter.CLng(cartTable.Rows[0]["id"]);
 
             DataTable tbps = bcartPro.GetCartProCartID(mcart);
             for (int i = 0; i < tbps.Rows.Count; i++)
@@ -257,17 +257,17 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
                     int mStockTmp = _modelPro.Stock - mProNum;
                     if (mStockTmp < 0)
                     {
-                        ssni = ssni + 1;
-                        ssns = ssns + tbps.Rows[i]["Proname"] + "、";
+                        shortCount = shortCount + 1;
+                        shortNames = shortNames + tbps.Rows[i]["Proname"] + "、";
                     }
                 }
             }
 
 
-            if (ssni == 0)  //可以下单
+            if (shortCount == 0)  //可以下单
             {
-                int cid = DataConverter.CLng(CarDatabl.Rows[0]["id"].ToString());
-                Double AllMoney = DataConverter.CDouble(CarDatabl.Rows[0]["AllMoney"].ToString());
+                int cid = DataConverter.CLng(cartTable.Rows[0]["id"].ToString());
+                Double AllMoney = DataConverter.CDouble(cartTable.Rows[0]["AllMoney"].ToString());
 
                 string myear = Convert.ToString(System.DateTime.Now.Year);
                 string mmonth = System.DateTime.Now.Month.ToString("00");
@@ -375,7 +375,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
 
                     if (mso.Rows.Count > 0)
                     {
-                        mcart = DataConverter.CLng(CarDatabl.Rows[0]["id"]);
+                        mcart = DataConverter.CLng(cartTable.Rows[0]["id"]);
 
                         tbps = bcartPro.GetCartProCartID(mcart);
                         #region 判断库存数量
@@ -435,7 +435,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             }
             else
             {
-                Label1.Text = infotable.Rows[0]["message25"].ToString() + ssns + infotable.Rows[0]["message26"].ToString();
+                Label1.Text = infotable.Rows[0]["message25"].ToString() + shortNames + infotable.Rows[0]["message26"].ToString();
                 this.Button1.Enabled = false;
             }
 
