@@ -24,9 +24,10 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
         {
             String sid = Request.QueryString["sid"];
             DataTable dt = null;
-            if (borderList.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && borderList.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
+            EvreTix.Model.M_OrderList order = borderList.GetOrderListByid(DataConverter.CLng(sid));
+            if (order != null && !string.IsNullOrEmpty(order.OrderNo) && order.Userid == buser.GetLogin().UserID)
             {
-                dt = borderList.Getsouchinfo(1, borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
+                dt = borderList.Getsouchinfo(1, order.OrderNo);
             }
             if (dt != null && dt.Rows.Count > 1)
             {
@@ -61,9 +62,10 @@ public partial class User_Shopfee_PayWindow : System.Web.UI.Page
 
         String sid = Request.QueryString["sid"];
         DataTable dt = null;
-        if (borderList.GetOrderListByid(DataConverter.CLng(sid)) != null && !string.IsNullOrEmpty(borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo) && borderList.GetOrderListByid(DataConverter.CLng(sid)).Userid == buser.GetLogin().UserID)
+        EvreTix.Model.M_OrderList order = borderList.GetOrderListByid(DataConverter.CLng(sid));
+        if (order != null && !string.IsNullOrEmpty(order.OrderNo) && order.Userid == buser.GetLogin().UserID)
         {
-            dt = borderList.Getsouchinfo(1, borderList.GetOrderListByid(DataConverter.CLng(sid)).OrderNo);
+            dt = borderList.Getsouchinfo(1, order.OrderNo);
         }
         if (dt != null && dt.Rows.Count > 1)
         {

@@ -212,7 +212,7 @@ public partial class User_Shopfee_UserOrderinfo : System.Web.UI.Page, System.Web
             EvreTix.Model.M_Product mproduct = bll.GetproductByid(protid);
             EvreTix.Model.M_CartPro mCp = new EvreTix.Model.M_CartPro();
             mCp.Addtime = System.DateTime.Now;
-            mCp.CartID = DataConverter.CLng(bcart.FondCartno(OrderNo).Rows[0]["ID"]);
+            mCp.CartID = DataConverter.CLng(cartTable.Rows[0]["id"]);
             mCp.ProID = protid;
             mCp.Pronum = 1;
             mCp.Shijia = mproduct.Shijia;
